@@ -598,7 +598,7 @@ namespace EpicValheim
             #region Fermenter Conversions
             
             // Each conversion turns one MB base into ProducedItems of the matching fermented item,
-            // here 1. Conversions are given only for tiers 2 and 3.
+            // here 1, for tiers 2 to 4.
             FermenterConversionConfig MBr2 = new FermenterConversionConfig
                {
                    ToItem = "Meitr2",
@@ -614,6 +614,14 @@ namespace EpicValheim
                    ProducedItems = 1
                };
             ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBr3));
+            
+            FermenterConversionConfig MBr4 = new FermenterConversionConfig
+            {
+                ToItem = "Meitr4",
+                FromItem = "MBeitr4",
+                ProducedItems = 1
+            };
+            ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBr4));
             
             FermenterConversionConfig MBhp2 = new FermenterConversionConfig
             {
@@ -631,6 +639,14 @@ namespace EpicValheim
             };
             ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBhp3));
             
+            FermenterConversionConfig MBhp4 = new FermenterConversionConfig
+            {
+                ToItem = "Mhp4",
+                FromItem = "MBhp4",
+                ProducedItems = 1
+            };
+            ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBhp4));
+            
             FermenterConversionConfig MBres2 = new FermenterConversionConfig
             {
                 ToItem = "Mres2",
@@ -646,6 +662,14 @@ namespace EpicValheim
                 ProducedItems = 1
             };
             ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBres3));
+            
+            FermenterConversionConfig MBres4 = new FermenterConversionConfig
+            {
+                ToItem = "Mres4",
+                FromItem = "MBres4",
+                ProducedItems = 1
+            };
+            ItemManager.Instance.AddItemConversion(new CustomItemConversion(MBres4));
             #endregion
             #endregion
         }
