@@ -33,14 +33,12 @@ namespace Jotunn.Configs
     {
         public string Item;
         public int Amount;
-        public int AmountPerLevel;
         public bool Recover;
 
         public RequirementConfig(string item, int amount, int amountPerLevel = 0, bool recover = false)
         {
             Item = item;
             Amount = amount;
-            AmountPerLevel = amountPerLevel;
             Recover = recover;
         }
     }
