@@ -693,7 +693,12 @@ namespace EpicValheim
 
             // The house is made a child of the StartTemple location prefab rather than placed in
             // the world, so it is copied into every start location the zone system spawns from
-            // that prefab. Each call to this handler adds one more child to that same prefab.
+            // that prefab. A later world load in the same session hands over that same prefab, so
+            // the house is added only when it is not there yet.
+            if (StartLocation.m_prefab.transform.Find("StarterHouse(Clone)") != null)
+            {
+                return;
+            }
             GameObject StarterHouse = Instantiate(PrefabManager.Instance.GetPrefab("StarterHouse"), StartLocation.m_prefab.transform);
             // The offset of 30 units along local x matches the exterior radius of 30 set above, so
             // the house sits at the edge of the area the start location claims.

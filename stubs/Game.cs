@@ -40,11 +40,12 @@ public static class Game
     }
 
     /// <summary>
-    /// A world load: the game's locations, made new for each name, are ready.
+    /// A world load: the game's locations are ready; a location loaded before in the session keeps
+    /// its prefab, and one for a new name is made.
     /// </summary>
     public static void WorldLoad(IEnumerable<string> locationNames)
     {
-        Locations = locationNames.Select(name => new ZoneSystem.ZoneLocation
+        Locations = locationNames.Select(name => Locations.Find(location => location.m_prefabName == name) ?? new ZoneSystem.ZoneLocation
         {
             m_prefabName = name,
             m_prefab = new GameObject(name),

@@ -64,6 +64,11 @@ namespace UnityEngine
         {
             return children[index];
         }
+
+        public Transform Find(string name)
+        {
+            return children.Find(child => child.gameObject.name == name);
+        }
     }
 
     public struct Vector3

@@ -14,7 +14,7 @@ namespace EpicValheim.Tests
 {
     /// <summary>
     /// One test for each job of the plug-in, started once as its host starts it: the loader adds it
-    /// as a component, then one menu start and one world load with the game's own names.
+    /// as a component, then one menu start and two world loads with the game's own names.
     /// </summary>
     public class JobTests
     {
@@ -35,6 +35,8 @@ namespace EpicValheim.Tests
                 "DragonEgg", "Bronze", "Iron", "Silver", "piece_workbench", "piece_cauldron", "piece_enchantingtable",
                 "smelter", "fermenter"
             });
+            Game.WorldLoad(new[] { "StartTemple" });
+            // A second world in the same session.
             Game.WorldLoad(new[] { "StartTemple" });
             Console.SetOut(console);
             Printed = printed.ToString();
